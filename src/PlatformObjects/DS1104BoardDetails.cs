@@ -4,8 +4,8 @@ using torneTec.Common.Automation;
 using System.Runtime.InteropServices;
 using Automation = torneTec.PlatformManagement.Automation;
 using Interfaces = torneTec.InterfaceDefinitions.PlatformManagement;
-using MessageHandler = torneTec.Common.MessageHandling;
-using Messages = torneTec.PlatformManagement.Platforms.Messages;
+using MessageHandler = torneTec.Common.MessageHandler;
+using Messages = torneTec.PlatformManagement.PlatformObjects.Messages;
 
 namespace torneTec.PlatformManagement.Platforms.Automation
 {

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-using torneTec.Descriptors.TargetBase;
 using torneTec.Descriptors.TargetBase.Board;
-using torneTec.Descriptors.TargetBase.Type;
-using torneTec.Descriptors.TargetBase.Type.T1104.Board;
 using torneTec.InterfaceDefinitions.PlatformManagement;
 using torneTec.InterfaceDefinitions.PlatformManagement.ClibAccess;
 using torneTec.InterfaceDefinitions.PlatformManagement.Internal;
@@ -134,7 +131,7 @@ namespace torneTec.PlatformManagement.Platforms
 				BoardProperty.SlaveProcessorState.ToString(),
                 BoardProperty.ApplicationName.ToString(),
                 BoardProperty.ApplicationFullPath.ToString(),
-                BoardProperty.ApplicationBuildDate,
+                BoardProperty.ApplicationBuildDate.ToString(),
             };
       }
     }
@@ -147,7 +144,7 @@ namespace torneTec.PlatformManagement.Platforms
         return new[] {
           BoardProperty.ApplicationName.ToString(),
           BoardProperty.ApplicationFullPath.ToString(),
-          BoardProperty.ApplicationBuildDate,
+          BoardProperty.ApplicationBuildDate.ToString(),
           BoardProperty.ProcessorState.ToString(),
         };
       }
@@ -304,7 +301,7 @@ namespace torneTec.PlatformManagement.Platforms
       {
         switch ((DS1104CoreContextMenuCommands)commandId)
         {
-          case DS1104CoreContextMenuCommands.ClearFlashPort:
+          case DS1104CoreContextMenuCommands.ClearFlash:
             IFlashManagementProvider flashProvider = this.FeatureManager.GetFeature("FlashManagementProvider") as IFlashManagementProvider;
             if (flashProvider != null)
             {

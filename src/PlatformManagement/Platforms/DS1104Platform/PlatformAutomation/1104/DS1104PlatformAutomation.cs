@@ -2,7 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
-using torneTec.Common.Automation.STAInvoker;
+using torneTec.Common.Automation;
+using static torneTec.Common.Automation.STAInvoker;
 using torneTec.PlatformManagement.Automation;
 using torneTec.PlatformManagement.Platforms;
 
@@ -32,7 +33,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
             {
                 if (m_STAInvoker.InvokeRequired)
                 {
-                    STACallWrapper<IPmDS1104MemoryInfo> STAF_IPmDS1104Platform_MemoryInfo = new STACallWrapper<IPmDS1104MemoryInfo>(((IPmDS1104Platform)this).MemoryInfo);
+                    STACallWrapper<IPmDS1104MemoryInfo> STAF_IPmDS1104Platform_MemoryInfo = new STACallWrapper<IPmDS1104MemoryInfo>(() => ((IPmDS1104Platform)this).MemoryInfo);
                     return m_STAInvoker.Call(STAF_IPmDS1104Platform_MemoryInfo);
                 }
                 else
@@ -51,7 +52,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
             {
                 if (m_STAInvoker.InvokeRequired)
                 {
-                    STACallWrapper<IPmDS1104BoardDetails> STAF_IPmDS1104Platform_BoardDetails = new STACallWrapper<IPmDS1104BoardDetails>(((IPmDS1104Platform)this).BoardDetails);
+                    STACallWrapper<IPmDS1104BoardDetails> STAF_IPmDS1104Platform_BoardDetails = new STACallWrapper<IPmDS1104BoardDetails>(() => ((IPmDS1104Platform)this).BoardDetails);
                     return m_STAInvoker.Call(STAF_IPmDS1104Platform_BoardDetails);
                 }
                 else
@@ -70,7 +71,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
             {
                 if (m_STAInvoker.InvokeRequired)
                 {
-                    STACallWrapper<IPmDS1104GeneralSettings> STAF_IPmDS1104Platform_GeneralSettings = new STACallWrapper<IPmDS1104GeneralSettings>(((IPmDS1104Platform)this).GeneralSettings);
+                    STACallWrapper<IPmDS1104GeneralSettings> STAF_IPmDS1104Platform_GeneralSettings = new STACallWrapper<IPmDS1104GeneralSettings>(() => ((IPmDS1104Platform)this).GeneralSettings);
                     return m_STAInvoker.Call(STAF_IPmDS1104Platform_GeneralSettings);
                 }
                 else
@@ -89,7 +90,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
             {
                 if (m_STAInvoker.InvokeRequired)
                 {
-                    STACallWrapper<IPmDS1104Assignment> STAF_IPmDS1104Platform_Assignment = new STACallWrapper<IPmDS1104Assignment>(((IPmDS1104Platform)this).Assignment);
+                    STACallWrapper<IPmDS1104Assignment> STAF_IPmDS1104Platform_Assignment = new STACallWrapper<IPmDS1104Assignment>(() => ((IPmDS1104Platform)this).Assignment);
                     return m_STAInvoker.Call(STAF_IPmDS1104Platform_Assignment);
                 }
                 else
@@ -108,7 +109,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
             {
                 if (m_STAInvoker.InvokeRequired)
                 {
-                    STACallWrapper<String> STAF_IPmDS1104Platform_Name = new STACallWrapper<String>(((IPmDS1104Platform)this).Name);
+                    STACallWrapper<String> STAF_IPmDS1104Platform_Name = new STACallWrapper<String>(() => ((IPmDS1104Platform)this).Name);
                     return m_STAInvoker.Call(STAF_IPmDS1104Platform_Name);
                 }
                 else
@@ -127,7 +128,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
             {
                 if (m_STAInvoker.InvokeRequired)
                 {
-                    STACallWrapper<String> STAF_IPmDS1104Platform_DisplayName = new STACallWrapper<String>(((IPmDS1104Platform)this).DisplayName);
+                    STACallWrapper<String> STAF_IPmDS1104Platform_DisplayName = new STACallWrapper<String>(() => ((IPmDS1104Platform)this).DisplayName);
                     return m_STAInvoker.Call(STAF_IPmDS1104Platform_DisplayName);
                 }
                 else
@@ -146,7 +147,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
             {
                 if (m_STAInvoker.InvokeRequired)
                 {
-                    STACallWrapper<String> STAF_IPmDS1104Platform_UniqueName = new STACallWrapper<String>(((IPmDS1104Platform)this).UniqueName);
+                    STACallWrapper<String> STAF_IPmDS1104Platform_UniqueName = new STACallWrapper<String>(() => ((IPmDS1104Platform)this).UniqueName);
                     return m_STAInvoker.Call(STAF_IPmDS1104Platform_UniqueName);
                 }
                 else
@@ -165,7 +166,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
             {
                 if (m_STAInvoker.InvokeRequired)
                 {
-                    STACallWrapper<Boolean> STAF_IPmDS1104Platform_IsAssignable = new STACallWrapper<Boolean>(((IPmDS1104Platform)this).IsAssignable);
+                    STACallWrapper<Boolean> STAF_IPmDS1104Platform_IsAssignable = new STACallWrapper<Boolean>(() => ((IPmDS1104Platform)this).IsAssignable);
                     return m_STAInvoker.Call(STAF_IPmDS1104Platform_IsAssignable);
                 }
                 else
@@ -184,7 +185,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
             {
                 if (m_STAInvoker.InvokeRequired)
                 {
-                    STACallWrapper<ConnectionState> STAF_IPmDS1104Platform_ConnectionState = new STACallWrapper<ConnectionState>(((IPmDS1104Platform)this).ConnectionState);
+                    STACallWrapper<ConnectionState> STAF_IPmDS1104Platform_ConnectionState = new STACallWrapper<ConnectionState>(() => ((IPmDS1104Platform)this).ConnectionState);
                     return m_STAInvoker.Call(STAF_IPmDS1104Platform_ConnectionState);
                 }
                 else
@@ -203,7 +204,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
             {
                 if (m_STAInvoker.InvokeRequired)
                 {
-                    STACallWrapper<Capabilities> STAF_IPmDS1104Platform_Capabilities = new STACallWrapper<Capabilities>(((IPmDS1104Platform)this).Capabilities);
+                    STACallWrapper<Capabilities> STAF_IPmDS1104Platform_Capabilities = new STACallWrapper<Capabilities>(() => ((IPmDS1104Platform)this).Capabilities);
                     return m_STAInvoker.Call(STAF_IPmDS1104Platform_Capabilities);
                 }
                 else
@@ -222,7 +223,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
             {
                 if (m_STAInvoker.InvokeRequired)
                 {
-                    STACallWrapper<PlatformType> STAF_IPmDS1104Platform_Type = new STACallWrapper<PlatformType>(((IPmDS1104Platform)this).Type);
+                    STACallWrapper<PlatformType> STAF_IPmDS1104Platform_Type = new STACallWrapper<PlatformType>(() => ((IPmDS1104Platform)this).Type);
                     return m_STAInvoker.Call(STAF_IPmDS1104Platform_Type);
                 }
                 else
@@ -241,7 +242,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
             {
                 if (m_STAInvoker.InvokeRequired)
                 {
-                    STACallWrapper<PlatformCalibrationState> STAF_IPmDS1104Platform_CalibrationState = new STACallWrapper<PlatformCalibrationState>(((IPmDS1104Platform)this).CalibrationState);
+                    STACallWrapper<PlatformCalibrationState> STAF_IPmDS1104Platform_CalibrationState = new STACallWrapper<PlatformCalibrationState>(() => ((IPmDS1104Platform)this).CalibrationState);
                     return m_STAInvoker.Call(STAF_IPmDS1104Platform_CalibrationState);
                 }
                 else
@@ -260,7 +261,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
             {
                 if (m_STAInvoker.InvokeRequired)
                 {
-                    STACallWrapper<PlatformProposedCalibrationState> STAF_IPmDS1104Platform_ProposedCalibrationState = new STACallWrapper<PlatformProposedCalibrationState>(((IPmDS1104Platform)this).ProposedCalibrationState);
+                    STACallWrapper<PlatformProposedCalibrationState> STAF_IPmDS1104Platform_ProposedCalibrationState = new STACallWrapper<PlatformProposedCalibrationState>(() => ((IPmDS1104Platform)this).ProposedCalibrationState);
                     return m_STAInvoker.Call(STAF_IPmDS1104Platform_ProposedCalibrationState);
                 }
                 else
@@ -279,7 +280,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
             {
                 if (m_STAInvoker.InvokeRequired)
                 {
-                    STACallWrapper<IPmInventoryInformation> STAF_IPmDS1104Platform_InventoryInformation = new STACallWrapper<IPmInventoryInformation>(((IPmDS1104Platform)this).InventoryInformation);
+                    STACallWrapper<IPmInventoryInformation> STAF_IPmDS1104Platform_InventoryInformation = new STACallWrapper<IPmInventoryInformation>(() => ((IPmDS1104Platform)this).InventoryInformation);
                     return m_STAInvoker.Call(STAF_IPmDS1104Platform_InventoryInformation);
                 }
                 else
@@ -298,7 +299,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
             {
                 if (m_STAInvoker.InvokeRequired)
                 {
-                    STACallWrapper<MeasurementState> STAF_IPmDS1104Platform_MeasurementState = new STACallWrapper<MeasurementState>(((IPmDS1104Platform)this).MeasurementState);
+                    STACallWrapper<MeasurementState> STAF_IPmDS1104Platform_MeasurementState = new STACallWrapper<MeasurementState>(() => ((IPmDS1104Platform)this).MeasurementState);
                     return m_STAInvoker.Call(STAF_IPmDS1104Platform_MeasurementState);
                 }
                 else
@@ -317,7 +318,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
             {
                 if (m_STAInvoker.InvokeRequired)
                 {
-                    STACallWrapper<IPmRealTimeApplication> STAF_IPmDS1104Platform_RealTimeApplication = new STACallWrapper<IPmRealTimeApplication>(((IPmDS1104Platform)this).RealTimeApplication);
+                    STACallWrapper<IPmRealTimeApplication> STAF_IPmDS1104Platform_RealTimeApplication = new STACallWrapper<IPmRealTimeApplication>(() => ((IPmDS1104Platform)this).RealTimeApplication);
                     return m_STAInvoker.Call(STAF_IPmDS1104Platform_RealTimeApplication);
                 }
                 else
@@ -336,7 +337,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
             {
                 if (m_STAInvoker.InvokeRequired)
                 {
-                    STACallWrapper<Object> STAF_IPmDS1104Platform_VariableDescriptions = new STACallWrapper<Object>(((IPmDS1104Platform)this).VariableDescriptions);
+                    STACallWrapper<Object> STAF_IPmDS1104Platform_VariableDescriptions = new STACallWrapper<Object>(() => ((IPmDS1104Platform)this).VariableDescriptions);
                     return m_STAInvoker.Call(STAF_IPmDS1104Platform_VariableDescriptions);
                 }
                 else
@@ -355,7 +356,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
             {
                 if (m_STAInvoker.InvokeRequired)
                 {
-                    STACallWrapper<Object> STAF_IPmDS1104Platform_ActiveVariableDescription = new STACallWrapper<Object>(((IPmDS1104Platform)this).ActiveVariableDescription);
+                    STACallWrapper<Object> STAF_IPmDS1104Platform_ActiveVariableDescription = new STACallWrapper<Object>(() => ((IPmDS1104Platform)this).ActiveVariableDescription);
                     return m_STAInvoker.Call(STAF_IPmDS1104Platform_ActiveVariableDescription);
                 }
                 else

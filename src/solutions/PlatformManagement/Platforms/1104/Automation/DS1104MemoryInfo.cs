@@ -5,7 +5,6 @@ using torneTec.InterfaceDefinitions.PlatformManagement;
 using torneTec.PlatformManagement.Automation;
 using torneTec.PlatformManagement.PlatformObjects;
 
-using t1104 = torneTec.Descriptors.TargetBase.Type.T1104.Board;
 using torneTec.PlatformManagement.Platforms;
 using torneTec.InterfaceDefinitions.PlatformManagement.PlatformInterfaces;
 
