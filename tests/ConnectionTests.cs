@@ -44,6 +44,7 @@ namespace Tests
       platform.Connect();
 
       Assert.Equal(ConnectionState.Disconnected, platform.ConnectionState);
+      Assert.Empty(platform.BoardPropertyValues);
       var message = Assert.IsType<PlatformNotPluggedIn>(Assert.Single(host.MessageService.Messages));
       Assert.Equal("ds1104", message.ModuleName);
     }

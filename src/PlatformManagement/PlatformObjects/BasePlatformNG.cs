@@ -152,11 +152,11 @@ namespace torneTec.PlatformManagement.PlatformObjects
     public abstract IEnumerable<string> DynamicBoardProperties { get; }
 
     /// <summary>
-    /// Die Boardeigenschaften mit ihren Werten
+    /// Die Boardeigenschaften mit ihren Werten, keine, wenn das Board nicht steckt
     /// </summary>
     public IDictionary<string, object> BoardPropertyValues
     {
-      get { return BoardProperties.ToDictionary(name => name, name => ReadBoardProperty<object>(name)); }
+      get { return PlugStateInternal == PlugState.PlugOut ? new Dictionary<string, object>() : BoardProperties.ToDictionary(name => name, name => ReadBoardProperty<object>(name)); }
     }
 
     public T ReadBoardProperty<T>(string propertyName)
