@@ -39,7 +39,7 @@ while (commands.Count > 0)
       case "connect": platform.Connect(); break;
       case "disconnect": platform.Disconnect(); break;
       case "properties":
-        foreach (var property in platform.PlugState == PlugState.PlugIn ? platform.BoardPropertyValues : new Dictionary<string, object>())
+        foreach (var property in platform.BoardPropertyValues)
         {
           Console.WriteLine($"  {property.Key} = {property.Value}");
         }
