@@ -136,7 +136,7 @@ namespace torneTec.PlatformManagement.Platforms
       }
     }
 
-    /// <inhertedoc/>
+    /// <inheritdoc/>
     public override IEnumerable<string> DynamicBoardProperties
     {
       get
