@@ -373,7 +373,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
         {
             if (m_STAInvoker.InvokeRequired)
             {
-                STACallWrapperVoid STAF_IPmDS1104Platform_StopRTP = (STACallWrapperVoid)(((IPmDS1104Platform)this).StopRTP);
+                STACallWrapperVoid STAF_IPmDS1104Platform_StopRTP = ((IPmDS1104Platform)this).StopRTP;
                 m_STAInvoker.Call(STAF_IPmDS1104Platform_StopRTP);
             }
             else
@@ -421,7 +421,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
         {
             if (m_STAInvoker.InvokeRequired)
             {
-                STACallWrapperVoid STAF_IPmDS1104Platform_StartMeasurement = (STACallWrapperVoid)(((IPmDS1104Platform)this).StartMeasurement);
+                STACallWrapperVoid STAF_IPmDS1104Platform_StartMeasurement = ((IPmDS1104Platform)this).StartMeasurement;
                 m_STAInvoker.Call(STAF_IPmDS1104Platform_StartMeasurement);
             }
             else
@@ -437,7 +437,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
         {
             if (m_STAInvoker.InvokeRequired)
             {
-                STACallWrapperVoid STAF_IPmDS1104Platform_StopMeasurement = (STACallWrapperVoid)(((IPmDS1104Platform)this).StopMeasurement);
+                STACallWrapperVoid STAF_IPmDS1104Platform_StopMeasurement = ((IPmDS1104Platform)this).StopMeasurement;
                 m_STAInvoker.Call(STAF_IPmDS1104Platform_StopMeasurement);
             }
             else
@@ -453,7 +453,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
         {
             if (m_STAInvoker.InvokeRequired)
             {
-                STACallWrapperVoid STAF_IPmDS1104Platform_Connect = (STACallWrapperVoid)(((IPmDS1104Platform)this).Connect);
+                STACallWrapperVoid STAF_IPmDS1104Platform_Connect = ((IPmDS1104Platform)this).Connect;
                 m_STAInvoker.Call(STAF_IPmDS1104Platform_Connect);
             }
             else
@@ -469,7 +469,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
         {
             if (m_STAInvoker.InvokeRequired)
             {
-                STACallWrapperVoid STAF_IPmDS1104Platform_Disconnect = (STACallWrapperVoid)(((IPmDS1104Platform)this).Disconnect);
+                STACallWrapperVoid STAF_IPmDS1104Platform_Disconnect = ((IPmDS1104Platform)this).Disconnect;
                 m_STAInvoker.Call(STAF_IPmDS1104Platform_Disconnect);
             }
             else
@@ -485,7 +485,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
         {
             if (m_STAInvoker.InvokeRequired)
             {
-                STACallWrapperVoid STAF_IPmDS1104Platform_ClearCompleteFlash = (STACallWrapperVoid)(((IPmDS1104Platform)this).ClearCompleteFlash);
+                STACallWrapperVoid STAF_IPmDS1104Platform_ClearCompleteFlash = ((IPmDS1104Platform)this).ClearCompleteFlash;
                 m_STAInvoker.Call(STAF_IPmDS1104Platform_ClearCompleteFlash);
             }
             else
@@ -549,7 +549,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
         {
             if (m_STAInvoker.InvokeRequired)
             {
-                STACallWrapperVoid STAF_IPmDS1104Platform_StartOnlineCalibration = (STACallWrapperVoid)(((IPmDS1104Platform)this).StartOnlineCalibration);
+                STACallWrapperVoid STAF_IPmDS1104Platform_StartOnlineCalibration = ((IPmDS1104Platform)this).StartOnlineCalibration;
                 m_STAInvoker.Call(STAF_IPmDS1104Platform_StartOnlineCalibration);
             }
             else
@@ -565,7 +565,7 @@ namespace torneTec.PlatformManagement.Platforms.Automation
         {
             if (m_STAInvoker.InvokeRequired)
             {
-                STACallWrapperVoid STAF_IPmDS1104Platform_StopOnlineCalibration = (STACallWrapperVoid)(((IPmDS1104Platform)this).StopOnlineCalibration);
+                STACallWrapperVoid STAF_IPmDS1104Platform_StopOnlineCalibration = ((IPmDS1104Platform)this).StopOnlineCalibration;
                 m_STAInvoker.Call(STAF_IPmDS1104Platform_StopOnlineCalibration);
             }
             else
