@@ -87,9 +87,7 @@ namespace torneTec.PlatformManagement.Platforms
     /// <returns></returns>
     public override bool Create(object featureManager, object configuration)
     {
-      bool result = base.Create(featureManager, configuration);
-
-      return result;
+      return base.Create(featureManager, configuration);
     }
 
     /// <summary>
@@ -98,9 +96,7 @@ namespace torneTec.PlatformManagement.Platforms
     /// <returns></returns>
     protected override IPNGLoader CreateLoaderWrapper()
     {
-      var result = (FeatureManager as IObjectFactory).CreateFromQualifiedName<IPNGLoader>(ObjectFactoryTypeNames.DS1104Loader, false, new object[] { this.BoardIndexInternal });
-
-      return result;
+      return (FeatureManager as IObjectFactory).CreateFromQualifiedName<IPNGLoader>(ObjectFactoryTypeNames.DS1104Loader, false, new object[] { this.BoardIndexInternal });
     }
 
     /// <summary>
@@ -265,8 +261,7 @@ namespace torneTec.PlatformManagement.Platforms
     /// <returns>Die neu angelegte Real-Time Application</returns>
     public override IRealTimeApplication LoadRTApplication(string applicationFullPath, LoadOption options)
     {
-      var result = base.LoadRTApplication(applicationFullPath, options);
-      return result;
+      return base.LoadRTApplication(applicationFullPath, options);
     }
 
     /// <summary>
